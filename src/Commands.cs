@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using 图像快快V.WorldItems;
+using PlotSettingItem = 图像快快V.WorldItems.PlotSettingItem;
 
 namespace 图像快快V
 {
@@ -251,7 +252,7 @@ namespace 图像快快V
                         {
                             // Each further argument is a separate range; the same function is
                             // drawn once per range.
-                            if (deff.SetNew(command.Value[i], PlotSettingItem.PlotDrawing.SizeX))
+                            if (deff.SetNew(command.Value[i], 1.0 / PlotSettingItem.PlotDrawing.SizeX))
                             {
                                 pad.DrawFunction(command.Value[0], deff.Start, deff.End);
                             }
@@ -679,9 +680,7 @@ namespace 图像快快V
             }
             catch (Exception ex)
             {
-                // The message compared here is the runtime's Chinese text for an index out of
-                // range, so this mapping depends on a Chinese locale.
-                if (ex.Message == "索引超出了数组界限。")
+                if (ex is IndexOutOfRangeException)
                     return "Not enough parameters.";
                 return "Run Time Error: "+ex.Message;
             }

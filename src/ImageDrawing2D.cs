@@ -27,13 +27,19 @@ namespace 图像快快V
         PointF CenterPoint;
         /// <summary>
         /// Combined skew matrix built from the axis angles. Column 0 is the unit x axis direction
-        /// and column 1 is the unit y axis direction. It is evaluated once, at construction, so
-        /// angle changes made afterwards need a new instance.
+        /// and column 1 is the unit y axis direction. It is computed from the current angles on
+        /// each read, so points follow an angle changed during the run, as the axes do.
         /// </summary>
-        double[,] SpinMatrix = new double[,] {
-            { Math.Cos(WorldItems.PlotSettingItem.Flexure.XAngle * Math.PI / 180) , -Math.Sin(WorldItems.PlotSettingItem.Flexure.YAngle * Math.PI / 180) },
-            { Math.Sin(WorldItems.PlotSettingItem.Flexure.XAngle * Math.PI / 180) , Math.Cos(WorldItems.PlotSettingItem.Flexure.YAngle * Math.PI / 180) }
-        };
+        double[,] SpinMatrix
+        {
+            get
+            {
+                return new double[,] {
+                    { Math.Cos(WorldItems.PlotSettingItem.Flexure.XAngle * Math.PI / 180) , -Math.Sin(WorldItems.PlotSettingItem.Flexure.YAngle * Math.PI / 180) },
+                    { Math.Sin(WorldItems.PlotSettingItem.Flexure.XAngle * Math.PI / 180) , Math.Cos(WorldItems.PlotSettingItem.Flexure.YAngle * Math.PI / 180) }
+                };
+            }
+        }
 
         public ImageDrawing2D(Graphics grph, Size org_size,SmoothingMode smoothingMode)
         {

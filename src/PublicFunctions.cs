@@ -466,6 +466,40 @@ namespace 图像快快V
                 return OpenV(FileName);
         }
 
+        /// <summary>
+        /// 读取库文件：每行一项，跳过空行；文件不存在时为空库
+        /// </summary>
+        /// <param name="FileName">库文件路径</param>
+        /// <returns>库中各项</returns>
+        public static string[] ReadLibrary(string FileName)
+        {
+            if (!File.Exists(FileName))
+                return new string[0];
+            return Array.FindAll(OpenV(FileName).Split(new char[] { '\r', '\n' }), line => line.Trim() != "");
+        }
+
+        /// <summary>
+        /// 工具窗口的不透明度，与 ScriptForm 的 Activated/Deactivate 处理相同
+        /// </summary>
+        /// <param name="style">不透明类型</param>
+        /// <param name="opacity">不透明度</param>
+        /// <param name="isActive">窗口是否活动</param>
+        /// <returns>窗口应取的 Opacity</returns>
+        public static double ToolFormOpacity(WorldItems.ViewSettingItem.OpacityStyle style, double opacity, bool isActive)
+        {
+            switch (style)
+            {
+                case WorldItems.ViewSettingItem.OpacityStyle.ACTIVE_OPACITY:
+                    return isActive ? 1 : opacity;
+                case WorldItems.ViewSettingItem.OpacityStyle.DEACTIVE_OPACITY:
+                    return isActive ? opacity : 1;
+                case WorldItems.ViewSettingItem.OpacityStyle.NEVER:
+                    return opacity;
+                default:
+                    return 1;
+            }
+        }
+
         public static void InitFileRegist()
         {
             // Writing under HKEY_CLASSES_ROOT needs write access to the registry, and without it

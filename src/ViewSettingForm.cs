@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using 图像快快V.WorldItems;
+using ViewSettingItem = 图像快快V.WorldItems.ViewSettingItem;
 
 namespace 图像快快V
 {

@@ -3,6 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using 图像快快V.WorldItems;
+using ViewSettingItem = 图像快快V.WorldItems.ViewSettingItem;
+using DrawingSettingItems = 图像快快V.WorldItems.DrawingSettingItems;
+using PlotSettingItem = 图像快快V.WorldItems.PlotSettingItem;
 
 namespace 图像快快V
 {

@@ -100,9 +100,6 @@ namespace 图像快快V.WorldItems
         /// <returns>设置的值，如果出现错误则转为"NULL"</returns>
         public static string ReadStrValue(string Item)
         {
-            // Colors are returned as the signed ToArgb integer, with alpha in the high byte and
-            // red in the low byte of the third byte group. StrToColor reads the low byte as red,
-            // so a value read here and written back does not keep the same color.
             if (Item == "fcolor") return ColorToStr(ColorSettingItems.FrontLine);
             if (Item == "bcolor") return ColorToStr(ColorSettingItems.BackGroud);
             if (Item == "pcolor") return ColorToStr(ColorSettingItems.Plot);
@@ -188,7 +185,8 @@ namespace 图像快快V.WorldItems
         }
         static string ColorToStr(Color value)
         {
-            return System.Convert.ToString(value.ToArgb());
+            // R + G·256 + B·65536, the form that StrToColor reads.
+            return System.Convert.ToString(value.R + value.G * 256 + value.B * 65536);
         }
 
         /// <summary>
