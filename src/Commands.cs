@@ -211,7 +211,7 @@ namespace 图像快快V
             {
                 if (command.Key == "setfun")
                 {
-                    string[] funNames = command.Value[0].Split("=".ToCharArray());
+                    string[] funNames = command.Value[0].Split("=(".ToCharArray());
                     if (!DataCenter.isLeagalName(funNames[0]))
                         return "Illeagal function name.";
                     // Add fails when the name already exists, so setfun then replaces the existing
@@ -227,7 +227,7 @@ namespace 图像快快V
                 }
                 else if (command.Key == "resetfun")
                 {
-                    string[] funNames = command.Value[0].Split("=".ToCharArray());
+                    string[] funNames = command.Value[0].Split("=(".ToCharArray());
                     if (!DataCenter.isLeagalName(funNames[0]))
                         return "Illeagal function name.";
                     if (!DataCenter.FunctionList.Change(funNames[0], new Function(command.Value[0])))
