@@ -479,6 +479,18 @@ namespace 图像快快V
         }
 
         /// <summary>
+        /// 读取图片库：图片文件夹中的文件名；文件夹不存在时为空库
+        /// </summary>
+        /// <returns>图片文件名</returns>
+        public static string[] ReadImageLibrary()
+        {
+            string dir = ProgramRunningData.ReadPath(":IMAGE:");
+            if (!Directory.Exists(dir))
+                return new string[0];
+            return Array.ConvertAll(Directory.GetFiles(dir), Path.GetFileName);
+        }
+
+        /// <summary>
         /// 工具窗口的不透明度，与 ScriptForm 的 Activated/Deactivate 处理相同
         /// </summary>
         /// <param name="style">不透明类型</param>
