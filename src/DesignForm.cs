@@ -69,10 +69,10 @@ namespace 图像快快V
 
         private void DesignForm_Load(object sender, EventArgs e)
         {
-            // 工作区右侧的下半部分：设置窗口在右上，脚本窗口在下方偏左
+            // 工作区右下角：设置窗口在右上，脚本窗口在下方偏左
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
             this.Left = area.Right - this.Width;
-            this.Top = area.Top + area.Height / 2;
+            this.Top = area.Bottom - this.Height;
             this.FillFunctionList();
             this.FillFormulaList();
             this.FillImageList();

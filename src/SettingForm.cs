@@ -53,7 +53,7 @@ namespace 图像快快V
         }
 
         /// <summary>
-        /// Places the window once, when it is first shown, at the right side of the working area,
+        /// Places the window once, when it is first shown, at the top right of the working area,
         /// clear of the script window at the bottom centre-left. Kept out of SettingForm_Load,
         /// which the owner calls again after each run.
         /// </summary>
@@ -61,7 +61,7 @@ namespace 图像快快V
         {
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
             this.Left = area.Right - this.Width - 10;
-            this.Top = area.Top + 80;
+            this.Top = area.Top;
             base.OnLoad(e);
         }
 
@@ -351,7 +351,7 @@ namespace 图像快快V
             this.dgvSettings.Name = "dgvSettings";
             this.dgvSettings.RowHeadersVisible = false;
             this.dgvSettings.RowTemplate.Height = 23;
-            this.dgvSettings.Size = new System.Drawing.Size(268, 284);
+            this.dgvSettings.Size = new System.Drawing.Size(268, 200);
             this.dgvSettings.TabIndex = 15;
             this.dgvSettings.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvSettings_CellEndEdit);
             // 
@@ -372,7 +372,7 @@ namespace 图像快快V
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(292, 520);
+            this.ClientSize = new System.Drawing.Size(292, 436);
             this.Controls.Add(this.dgvSettings);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.btnApply);
