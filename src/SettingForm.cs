@@ -124,14 +124,7 @@ namespace 图像快快V
             this.ChangeSetting("Ycenter", this.tbxCenterY.Text);
             this.ChangeSetting("Xsize", this.tbxSizeX.Text);
             this.ChangeSetting("Ysize", this.tbxSizeY.Text);
-            try
-            {
-                DrawingValue.ImageSize = new Size(Convert.ToInt32(this.tbxImageWidth.Text), Convert.ToInt32(this.tbxImageHeight.Text));
-            }
-            catch (Exception ex)
-            {
-                this.lblMessage.Text = ex.Message;
-            }
+            DrawingValue.ImageSize = new Size(Convert.ToInt32(this.tbxImageWidth.Text), Convert.ToInt32(this.tbxImageHeight.Text));
             // 显示实际保存的值
             this.SettingForm_Load(sender, e);
         }

@@ -39,7 +39,7 @@ namespace 图像快快V.WorldItems
         /// </summary>
         public static bool isLeagalName(string name)
         {
-            if (name == null || name == "" || !(char.IsLetter(name[0]) || name[0] == '_'))
+            if (name == "" || !(char.IsLetter(name[0]) || name[0] == '_'))
                 return false;
             foreach (char c in name)
             {
