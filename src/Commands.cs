@@ -51,8 +51,8 @@ namespace 图像快快V
                 int LablePointer=0;
                 for (int i = 0; i < commands.GetLength(0); i++)
                 {
-                    // Labels are rebuilt before the command they point to; a label after the last
-                    // command is never written back.
+                    // Labels are rebuilt before the command they point to; labels after the last
+                    // command are written at the end.
                     while (LablePointer < LableToLine.GetLength(0) && LableToLine[LablePointer].Value == i + 1)
                     {
                         myCommand += LableToLine[LablePointer].Key+":\n";
@@ -67,6 +67,8 @@ namespace 图像快快V
                     }
                     myCommand += ")\n";
                 }
+                for (; LablePointer < LableToLine.GetLength(0); LablePointer++)
+                    myCommand += LableToLine[LablePointer].Key + ":\n";
                 return myCommand;
             }
             set
@@ -421,10 +423,15 @@ namespace 图像快快V
                     if (Math.Abs(con) < 0.00000001)  //条件为假
                     {
                         PointerNow++;
-                        // A false condition scans to the next elseif, else or endif at any depth,
-                        // so a nested if inside the skipped part is not counted.
-                        while (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif")
+                        // A false condition scans to the next elseif, else or endif of this if;
+                        // nested if blocks inside the skipped part are counted and passed over.
+                        int ifNumCounter = 0;
+                        while (ifNumCounter > 0 || (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif"))
                         {
+                            if (commands[PointerNow - 1].Key == "if")
+                                ifNumCounter++;
+                            else if (commands[PointerNow - 1].Key == "endif")
+                                ifNumCounter--;
                             PointerNow++;
                         }
                         // -100 marks that no branch has run yet, so a later elseif or else may
@@ -455,8 +462,13 @@ namespace 图像快快V
                     else if (stack.Peek() == -101 || stack.Peek() == -102)  //跳过else()部分
                     {
                         PointerNow++;
-                        while (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif")
+                        int ifNumCounter = 0;
+                        while (ifNumCounter > 0 || (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif"))
                         {
+                            if (commands[PointerNow - 1].Key == "if")
+                                ifNumCounter++;
+                            else if (commands[PointerNow - 1].Key == "endif")
+                                ifNumCounter--;
                             PointerNow++;
                         }
                         return "OK";
@@ -478,8 +490,13 @@ namespace 图像快快V
                         if (Math.Abs(con) < 0.00000001)  //条件为假
                         {
                             PointerNow++;
-                            while (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif")
+                            int ifNumCounter = 0;
+                            while (ifNumCounter > 0 || (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif"))
                             {
+                                if (commands[PointerNow - 1].Key == "if")
+                                    ifNumCounter++;
+                                else if (commands[PointerNow - 1].Key == "endif")
+                                    ifNumCounter--;
                                 PointerNow++;
                             }
                             return "OK";
@@ -493,8 +510,13 @@ namespace 图像快快V
                     else if (stack.Peek() == -101 || stack.Peek() == -102)  //跳过其他分支
                     {
                         PointerNow++;
-                        while (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif")
+                        int ifNumCounter = 0;
+                        while (ifNumCounter > 0 || (commands[PointerNow - 1].Key != "elseif" && commands[PointerNow - 1].Key != "else" && commands[PointerNow - 1].Key != "endif"))
                         {
+                            if (commands[PointerNow - 1].Key == "if")
+                                ifNumCounter++;
+                            else if (commands[PointerNow - 1].Key == "endif")
+                                ifNumCounter--;
                             PointerNow++;
                         }
                         return "OK";
@@ -733,11 +755,13 @@ namespace 图像快快V
         public KeyValuePair<int, string> ReRun(bool IsClearFun, bool IsClearVar)
         {
             PointerNow = 1;
+            stack = new Stack<int>(new int[] { -1, -1 });
             return Run(IsClearFun, IsClearVar);
         }
         public KeyValuePair<int, string> ReRun()
         {
             PointerNow = 1;
+            stack = new Stack<int>(new int[] { -1, -1 });
             return Run(true, true);
         }
     }

@@ -101,17 +101,17 @@ namespace 图像快快V
                         }
                         else
                         {
-                            //如果正负号后面不是数字也不是运算符，则在s末尾加 1 * 
+                            //如果正负号后面不是数字，而是名称、左括号或另一个正负号，则在s末尾加 1 * 
                             if (i < str.Length - 1)//如果i不是末符
                             {
                                 // A unary sign directly before a digit is kept attached to the
                                 // number: "-6+-6" becomes "-6 + -6".
                                 if (str[i + 1] >= '0' && str[i + 1] <= '9')
                                     s += str[i];
-                                else if (!IsOperator(str[i + 1]))
+                                else if (!IsOperator(str[i + 1]) || "([{+-".IndexOf(str[i + 1]) >= 0)
                                 {
-                                    // A unary sign before a name is turned into a multiplication:
-                                    // "-x" becomes "-1 * x".
+                                    // A unary sign before a name, a bracket or another sign is
+                                    // turned into a multiplication: "-x" becomes "-1 * x".
                                     s += str[i] + "1 * ";
                                 }
                             }
@@ -433,7 +433,7 @@ namespace 图像快快V
                                     funParamStr = funParamStr + list[i] + " ";
                                 }
                             }
-                            else if (list[i][0] == ',')//参数分隔符
+                            else if (list[i][0] == ',' && k == 1)//参数分隔符，嵌套调用内的逗号留给内层函数
                             {
                                 if (receiveParamIndex < receiveParamNum)
                                 {
@@ -517,7 +517,7 @@ namespace 图像快快V
                         if (Math.Abs(num1) <= 1e-08)
                             paramStack.Push(0);
                         else
-                            paramStack.Push(Math.IEEERemainder(num2, num1));
+                            paramStack.Push(num2 % num1);
                     }
                     else if (list[i] == "^")
                     {

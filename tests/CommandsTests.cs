@@ -58,6 +58,56 @@ namespace FunctionPlotter.Tests
         }
 
         [Fact]
+        public void NestedIfInSkippedBranchIsPassedOver()
+        {
+            string script = "if(0)\n  if(1)\n    setvar(z, 1)\n  else()\n    setvar(z, 2)\n  endif()\n" +
+                "elseif(1)\n  setvar(b, 1)\n" +
+                "else()\n  if(1)\n  endif()\n  setvar(b, 2)\nendif()\n";
+            using (Bitmap image = new Bitmap(200, 200))
+                RunAll(script, image);
+            Assert.Equal(0, DataCenter.VariableList.Read("z"));
+            Assert.Equal(1, DataCenter.VariableList.Read("b"));
+        }
+
+        [Fact]
+        public void FormulaKeepsSignsModuloAndNestedCalls()
+        {
+            Assert.Equal(2, new formula("5 % 3").calculate());
+            Assert.Equal(-3, new formula("-(1+2)").calculate());
+            Assert.Equal(3, new formula("--3").calculate());
+            Assert.Equal(3, new formula("sqrt(max(4, 9))").calculate());
+        }
+
+        [Fact]
+        public void TrailingLabelSurvivesCommandText()
+        {
+            using (Bitmap image = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                Commands com = new Commands("goto(end)\nsetvar(a, 1)\nend:\n", g, image.Size, SmoothingMode.None);
+                com.Command = com.Command;
+                Assert.Equal(3, com.ReadLable("end"));
+            }
+        }
+
+        [Fact]
+        public void ReRunAfterFailedLoopStartsAfresh()
+        {
+            DataCenter.VariableList.MakeEmpty();
+            using (Bitmap image = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                Commands com = new Commands("setvar(s, 0)\nfor(i, 2, 3)\n  deletevar(t)\n  setvar(s, s + i)\n  setvar(t, 0)\nnext()\n", g, image.Size, SmoothingMode.None);
+                Assert.Equal("OK", com.RunLine(1));
+                Assert.Equal("OK", com.RunLine(2));
+                Assert.NotEqual("OK", com.RunLine(3));
+                DataCenter.VariableList.Set("t", 0);
+                Assert.Equal(0, com.ReRun(false, false).Key);
+            }
+            Assert.Equal(5, DataCenter.VariableList.Read("s"));
+        }
+
+        [Fact]
         public void DefinedFunctionIsCalledAndReplaced()
         {
             using (Bitmap image = new Bitmap(200, 200))
