@@ -116,6 +116,7 @@ namespace 图像快快V
         /// </summary>
         public void DrawingPlot()
         {
+            PlotPen.Dispose();
             PlotPen = new Pen(WorldItems.ColorSettingItems.Plot, 1);
             PointF O_point;
             if (WorldItems.PlotSettingItem.PlotDrawing.IsFollowOrigin)
@@ -421,6 +422,7 @@ namespace 图像快快V
         {
             try
             {
+                LinePen.Dispose();
                 LinePen = new Pen(WorldItems.ColorSettingItems.FrontLine, (float)WorldItems.DrawingSettingItems.DrawingValue.LineSize);
                 float tmp;
                 // Reversed bounds are swapped, so the walk always runs from low to high.
@@ -499,8 +501,11 @@ namespace 图像快快V
                     }
                     // Results of ±1 fall through without drawing. The segment is left as a gap,
                     // but tp still advances, so the next segment starts after the gap.
+                    // A NaN slope means a sample is undefined, so that segment is left as a gap.
                     uncontectNumber = 0;
-                    if (Math.Sign(preK.Value) != Math.Sign(nowK.Value))
+                    if (double.IsNaN(nowK.Value))
+                        uncontectNumber = 1;
+                    else if (!double.IsNaN(preK.Value) && Math.Sign(preK.Value) != Math.Sign(nowK.Value))
                     {
                         uncontectNumber = IsUncontectPoint(Fun, tmpP, p, preK.Value);
                     }
@@ -573,6 +578,7 @@ namespace 图像快快V
         {
             try
             {
+                LinePen.Dispose();
                 LinePen = new Pen(WorldItems.ColorSettingItems.FrontLine, (float)WorldItems.DrawingSettingItems.DrawingValue.LineSize);
                 float tmp;
                 if (From > To)
@@ -707,11 +713,13 @@ namespace 图像快快V
             if (isMathPlot)
             {
                 PointF pos = Convert(new PointF((float)positionX, (float)positionY), WorldItems.PlotSettingItem.PointConvertStyle.MATH_TO_SCREEN);
-                grph.DrawImage(Image.FromFile(Path), pos.X, pos.Y, (float)sizeX * (float)WorldItems.PlotSettingItem.PlotDrawing.SizeX, (float)sizeY * (float)WorldItems.PlotSettingItem.PlotDrawing.SizeY);
+                using (Image img = Image.FromFile(Path))
+                    grph.DrawImage(img, pos.X, pos.Y, (float)sizeX * (float)WorldItems.PlotSettingItem.PlotDrawing.SizeX, (float)sizeY * (float)WorldItems.PlotSettingItem.PlotDrawing.SizeY);
             }
             else
             {
-                grph.DrawImage(Image.FromFile(Path), (float)positionX, (float)positionY, (float)sizeX, (float)sizeY);
+                using (Image img = Image.FromFile(Path))
+                    grph.DrawImage(img, (float)positionX, (float)positionY, (float)sizeX, (float)sizeY);
             }
         }
 
@@ -772,6 +780,7 @@ namespace 图像快快V
             }
             else
             {
+                LinePen.Dispose();
                 LinePen = new Pen(WorldItems.ColorSettingItems.FrontLine, (float)WorldItems.DrawingSettingItems.DrawingValue.LineSize);
                 float xlong = rightDown.X - leftup.X;
                 float yhigh = rightDown.Y - leftup.Y;
@@ -790,6 +799,7 @@ namespace 图像快快V
         /// <param name="isMathPolt">是否使用数学坐标</param>
         public void DrawBox(PointF leftup, PointF rightDown, bool isMathPolt)
         {
+            LinePen.Dispose();
             LinePen = new Pen(WorldItems.ColorSettingItems.FrontLine, (float)WorldItems.DrawingSettingItems.DrawingValue.LineSize);
             if (isMathPolt)//按照数学系处理
             {
@@ -842,7 +852,7 @@ namespace 图像快快V
                 else
                 {
                     double t = (tmpNumY - PrePoint.Y) / (WorldItems.DataCenter.mainVariable.Value - PrePoint.X);
-                    if (Math.Abs(t) > preDet)
+                    if (Math.Abs(t) > Math.Abs(preDet))
                     {
                         result = 2;
                     }
@@ -861,9 +871,7 @@ namespace 图像快快V
                 else
                 {
                     double t = (tmpNumY - PrePoint.Y) / (WorldItems.DataCenter.mainVariable.Value - PrePoint.X);
-                    // preDet is compared negated here because this branch is reached with a
-                    // negative segment slope.
-                    if (Math.Abs(t) > -preDet)
+                    if (Math.Abs(t) > Math.Abs(preDet))
                     {
                         result = -2;
                     }

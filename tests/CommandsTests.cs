@@ -138,6 +138,25 @@ namespace FunctionPlotter.Tests
         }
 
         [Fact]
+        public void DrawfunSkipsUndefinedPartsAndDrawsNoFalseAsymptote()
+        {
+            using (Bitmap image = new Bitmap(200, 200))
+            {
+                // sqrt is undefined left of 0, yet (1,1) and (4,2) are drawn.
+                RunAll("cls()\ndrawfun(sqrt(x))\n", image);
+                Assert.Equal(Blue, image.GetPixel(120, 80).ToArgb());
+                Assert.Equal(Blue, image.GetPixel(180, 60).ToArgb());
+            }
+            using (Bitmap image = new Bitmap(200, 200))
+            {
+                // A fast wave between y = -0.5 and 0.5 draws no line to the top edge.
+                RunAll("cls()\ndrawfun(sin(30*x)/2)\n", image);
+                for (int x = 0; x < 200; x++)
+                    Assert.NotEqual(Blue, image.GetPixel(x, 40).ToArgb());
+            }
+        }
+
+        [Fact]
         public void LineFollowsTurnedAxis()
         {
             try
