@@ -587,6 +587,8 @@ namespace 图像快快V
                     From = To;
                     To = tmp;
                 }
+                // The walk always runs up from From to To, so a negative step counts by its size.
+                step = Math.Abs(step);
                 string[] FunArr = FmlStr.Split(";".ToCharArray());
                 // Split always yields at least one element, so this check never returns. A string
                 // without ";" fails at FunArr[1] and is swallowed by the catch, so nothing is

@@ -157,6 +157,18 @@ namespace FunctionPlotter.Tests
         }
 
         [Fact]
+        public void DrawformulaWithNegativeStepDrawsWholeCurve()
+        {
+            using (Bitmap image = new Bitmap(200, 200))
+            {
+                // Radius 3 around the centre: (3,0) and (0,-3).
+                RunAll("cls()\ndrawformula(cos(x)*3;sin(x)*3, -0.1)\n", image);
+                Assert.Equal(Blue, image.GetPixel(160, 100).ToArgb());
+                Assert.Equal(Blue, image.GetPixel(100, 160).ToArgb());
+            }
+        }
+
+        [Fact]
         public void LineFollowsTurnedAxis()
         {
             try
