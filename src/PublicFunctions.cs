@@ -19,10 +19,8 @@ namespace 图像快快V
         {
             // The false argument makes this overwrite an existing file rather than append to it.
             // The result is always true, and a failure comes out as an exception, not as false.
-            StreamWriter sw = new StreamWriter(FileName, false);
-            sw.Write(Content);
-            sw.Close();
-            sw.Dispose();
+            using (StreamWriter sw = new StreamWriter(FileName, false))
+                sw.Write(Content);
 
             return true;
         }
@@ -71,14 +69,16 @@ namespace 图像快快V
             int j1;
             string dx;
             string[] sss, sss1, sss2;
+            char ch;
             string load = "";
+            FileStream stream = null;
             //打开
             try
             {
                 //关联 文件流
-                FileStream stream = new FileStream(FileName, FileMode.Open);
-                //关联 二进制读取器
-                BinaryReader br = new BinaryReader(stream);
+                stream = new FileStream(FileName, FileMode.Open);
+                //关联 二进制读取器；文本为简体中文 Windows 的 ANSI 编码（代码页 936）
+                BinaryReader br = new BinaryReader(stream, System.Text.Encoding.GetEncoding(936));
                 //头部标识 char[5]
                 br.ReadBytes(5);
                 // X轴旋转角 double
@@ -180,11 +180,10 @@ namespace 图像快快V
                     load += "setting(isCleanBefore, F)\r\n";
                 // [X轴名称] String
                 s1 = "";
-                // Each string is zero-terminated and made of single bytes, one char per byte, so
-                // multibyte text does not come back as it was stored.
-                while ((b = br.ReadByte()) != 0)
+                // Each string is zero-terminated; ReadChar decodes a two-byte character as one.
+                while ((ch = br.ReadChar()) != 0)
                 {
-                    s1 += Convert.ToChar(b);
+                    s1 += ch;
                 }
 
                 // The label goes into the setting line exactly as read, with no quoting, so a
@@ -192,17 +191,17 @@ namespace 图像快快V
                 load += "setting(Xlabel, " + s1 + ")\r\n";
                 // [Y轴名称] String
                 s1 = "";
-                while ((b = br.ReadByte()) != 0)
+                while ((ch = br.ReadChar()) != 0)
                 {
-                    s1 += Convert.ToChar(b);
+                    s1 += ch;
                 }
 
                 load += "setting(Ylabel, " + s1 + ")\r\n";
                 // [坐标数值字体_名称] String
                 s1 = "";
-                while ((b = br.ReadByte()) != 0)
+                while ((ch = br.ReadChar()) != 0)
                 {
-                    s1 += Convert.ToChar(b);
+                    s1 += ch;
                 }
 
                 load += "setting(LabelFont_Name, " + s1 + ")\r\n";
@@ -275,16 +274,16 @@ namespace 图像快快V
                         //对象数据块
                         //对象内容 变长(s) char[?]
                         s1 = "";
-                        while ((b = br.ReadByte()) != 0)
+                        while ((ch = br.ReadChar()) != 0)
                         {
-                            s1 += Convert.ToChar(b);
+                            s1 += ch;
                         }
 
                         //附加内容 变长(s) char[?]
                         s2 = "";
-                        while ((b = br.ReadByte()) != 0)
+                        while ((ch = br.ReadChar()) != 0)
                         {
-                            s2 += Convert.ToChar(b);
+                            s2 += ch;
                         }
 
                         //对象大小 float
@@ -413,9 +412,9 @@ namespace 图像快快V
                 {
                     //变量名称
                     s1 = "";
-                    while ((b = br.ReadByte()) != 0)
+                    while ((ch = br.ReadChar()) != 0)
                     {
-                        s1 += Convert.ToChar(b);
+                        s1 += ch;
                     }
 
                     //变量值 double
@@ -427,8 +426,7 @@ namespace 图像快快V
                 }
                 //关闭 二进制读取器
                 load += dx;
-                // The reader and the stream are closed only on success. If an exception is thrown,
-                // the file handle stays open until it is collected.
+                // On success the stream is closed here; on failure the finally block closes it.
                 br.Close();
                 //关闭 文件流
                 stream.Close();
@@ -448,6 +446,11 @@ namespace 图像快快V
                 MessageBox.Show("文件打开时出现错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "";
             }
+            finally
+            {
+                if (stream != null)
+                    stream.Dispose();
+            }
         }
 
         /// <summary>
@@ -457,9 +460,9 @@ namespace 图像快快V
         /// <returns>返回操作是否成功</returns>
         public static string Open(string FileName)
         {
-            // The type is chosen by the last four characters, compared with case. ".YIQ" opens as
-            // a plain script, and a name shorter than four characters throws.
-            string filetype = FileName.Substring(FileName.Length - 4, 4);
+            // The type is chosen by the last four characters, in any case. A name shorter than
+            // four characters throws.
+            string filetype = FileName.Substring(FileName.Length - 4, 4).ToLower();
             if (filetype == ".yiq" || filetype == ".yit")//IV 格式的文件
                 return OpenIV(FileName);
             else//默认的存储格式

@@ -89,14 +89,17 @@ namespace 图像快快V
             //调入启动窗口
             StartForm dblStart = new StartForm();
             dblStart.Show();
-            // Each tool window is shown, and its Apply handler attached, only when its boot
-            // setting is on.
+            // Each tool window's Apply handler is attached at once, so a window hidden at start
+            // still works when the menu shows it; the window is shown only when its boot setting
+            // is on.
+            dblScript.Apply += new EventHandler(dblScript_Apply);
+            dblSetting.Apply += new EventHandler(dblSetting_Apply);
+            dblDesign.Apply += new EventHandler(dblDesign_Apply);
             if (ViewSettingItem.BootVisibleSetting.ScriptForm)
             {
                 try
                 {
                     dblScript.Show(this);
-                    dblScript.Apply += new EventHandler(dblScript_Apply);
                 }
                 catch (Exception ExeErr)
                 {
@@ -111,7 +114,6 @@ namespace 图像快快V
                 try
                 {
                     dblSetting.Show(this);
-                    dblSetting.Apply += new EventHandler(dblSetting_Apply);
                 }
                 catch (Exception ExeErr)
                 {
@@ -124,7 +126,6 @@ namespace 图像快快V
                 try
                 {
                     dblDesign.Show(this);
-                    dblDesign.Apply += new EventHandler(dblDesign_Apply);
                 }
                 catch (Exception ExeErr)
                 {
@@ -158,7 +159,8 @@ namespace 图像快快V
             // status strip.
             fpnMain.Width = this.Width - 8;
             fpnMain.Height = this.Height - 83;
-            fpnMain_Paint(sender, new PaintEventArgs(fpnMain.CreateGraphics(), new Rectangle(new Point(0, 0), fpnMain.Size)));
+            using (Graphics panelGraph = fpnMain.CreateGraphics())
+                fpnMain_Paint(sender, new PaintEventArgs(panelGraph, new Rectangle(new Point(0, 0), fpnMain.Size)));
         }
         private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -311,9 +313,8 @@ namespace 图像快快V
                 ProgramRunningData.ChangeSysDir(dblForm.tbxSysDir.Text);
                 ProgramRunningData.ChangeImageDir(dblForm.tbxImageDir.Text);
                 ProgramRunningData.ChangeHelpDir(dblForm.tbxHelpDir.Text);
-
-                dblForm.Dispose();
             }
+            dblForm.Dispose();
         }
 
         private void 绘图运行DToolStripMenuItem_Click(object sender, EventArgs e)
@@ -352,7 +353,8 @@ namespace 图像快快V
             dblGraph.Dispose();
             // Repaint at once through the panel's own Graphics. fpnMain_Paint ignores the clip
             // rectangle, so an empty one is enough.
-            fpnMain_Paint(sender, new PaintEventArgs(fpnMain.CreateGraphics(), new Rectangle()));
+            using (Graphics panelGraph = fpnMain.CreateGraphics())
+                fpnMain_Paint(sender, new PaintEventArgs(panelGraph, new Rectangle()));
             dblSetting.SettingForm_Load(sender, e);
             // When the bitmap is wider than the panel, scroll to its middle. AutoScrollPosition
             // reads back negative but is set with positive values, so the other axis is negated to
@@ -387,7 +389,8 @@ namespace 图像快快V
             Commands dblCom = new Commands(dblScript.scriptBox.Text, dblGraph, image.Size, DrawingSettingItems.DrawingValue.Quality);
             dblCom.Run(false, false);
             dblGraph.Dispose();
-            fpnMain_Paint(sender, new PaintEventArgs(fpnMain.CreateGraphics(), new Rectangle()));
+            using (Graphics panelGraph = fpnMain.CreateGraphics())
+                fpnMain_Paint(sender, new PaintEventArgs(panelGraph, new Rectangle()));
             dblSetting.SettingForm_Load(sender, e);
         }
         private void 清空脚本代码ToolStripMenuItem_Click(object sender, EventArgs e)

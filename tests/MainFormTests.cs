@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using 图像快快V;
 using 图像快快V.WorldItems;
 using 图像快快V.WorldItems.PlotSettingItem;
+using 图像快快V.WorldItems.ViewSettingItem;
 using Xunit;
 
 namespace FunctionPlotter.Tests
@@ -34,6 +35,31 @@ namespace FunctionPlotter.Tests
                 form.Close();
                 form.Dispose();
                 PlotDrawing.SizeX = oldSize;
+            }
+        }
+
+        [Fact]
+        public void DesignWindowHiddenAtStartInsertsTextOnceShown()
+        {
+            BootVisibleSetting.DesignForm = false;
+            mainForm form = new mainForm();
+            try
+            {
+                form.Show();
+                Assert.False(form.dblDesign.Visible);
+                form.dblDesign.Show(form);
+                form.dblDesign.tabControl1.SelectedTab = form.dblDesign.tbpTextPicture;
+                form.dblScript.scriptBox.Text = "";
+                form.dblDesign.Controls.Find("tbxText", true)[0].Text = "hi";
+                ((Button)form.dblDesign.Controls.Find("btnInsertText", true)[0]).PerformClick();
+                Assert.StartsWith("text(hi, ", form.dblScript.scriptBox.Text);
+            }
+            finally
+            {
+                BootVisibleSetting.DesignForm = true;
+                ProgramRunningData.isFileModified = false;
+                form.Close();
+                form.Dispose();
             }
         }
     }
