@@ -826,9 +826,9 @@ namespace 图像快快V
         /// <summary>
         /// Probes the function at the midpoint of a segment whose slope changed sign. Returns 0
         /// when the midpoint stays within deltx of the segment's y range, so the curve is treated
-        /// as continuous there. Otherwise the magnitude is 2 when the midpoint slope exceeds the
-        /// previous slope, and 1 when it does not. The sign follows the direction of the segment's
-        /// slope.
+        /// as continuous there. Otherwise the magnitude is 2 when the midpoint slope is steeper
+        /// than the previous slope, and 1 when it is not. The sign follows the direction of the
+        /// segment's slope.
         /// </summary>
         private int IsUncontectPoint(formula Fun, PointF PrePoint, PointF NowPoint, double preDet)
         {
